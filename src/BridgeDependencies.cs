@@ -4,6 +4,8 @@ using PartnerIntegration.PartnerInterfaces.Interfaces;
 using PartnerIntegration.SharedCore;
 using PartnerIntegration.SharedCore.Log;
 using PartnerIntegration.SharedCore.Telemetry;
+using PartnerIntegration.UI;
+using PartnerIntegration.UI.Interfaces;
 
 namespace PartnerIntegration.Bridge
 {
@@ -48,6 +50,7 @@ namespace PartnerIntegration.Bridge
             PartnerIntegrationFactory.Register<ILogConfiguration, LogConfiguration>(false);
             PartnerIntegrationFactory.Register<ITaxReturnData, TaxReturnData>(false);
             PartnerIntegrationFactory.Register<IServiceTelemetry, ServiceTelemetry>(false);
+            PartnerIntegrationFactory.Register<ISystemGraphicsInfo, SystemGraphicsInfo>(true);
         }
     }
 }

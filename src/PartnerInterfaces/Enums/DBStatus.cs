@@ -1,0 +1,9 @@
+namespace PartnerIntegration.PartnerInterfaces.Enums
+{
+    public enum DBStatus
+    {
+        READY,
+        CORRUPT_DB_RESET,
+        NOT_READY
+    }
+}

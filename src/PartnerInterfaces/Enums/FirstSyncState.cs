@@ -1,0 +1,9 @@
+namespace PartnerIntegration.PartnerInterfaces.Enums
+{
+    public enum FirstSyncState
+    {
+        NOT_STARTED,
+        IN_PROGRESS,
+        COMPLETED
+    }
+}

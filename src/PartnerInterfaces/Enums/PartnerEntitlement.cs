@@ -1,0 +1,8 @@
+namespace PartnerIntegration.PartnerInterfaces.Enums
+{
+    public enum PartnerEntitlement
+    {
+        NO,
+        YES
+    }
+}

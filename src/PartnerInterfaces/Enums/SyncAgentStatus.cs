@@ -1,0 +1,9 @@
+namespace PartnerIntegration.PartnerInterfaces.Enums
+{
+    public enum SyncAgentStatus
+    {
+        UNKNOWN,
+        RUNNING,
+        STOPPED
+    }
+}

@@ -1,0 +1,8 @@
+namespace PartnerIntegration.PartnerInterfaces.Enums
+{
+    public enum TaxAdvisoryEntitlement
+    {
+        NO,
+        YES
+    }
+}

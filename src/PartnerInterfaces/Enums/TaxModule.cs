@@ -1,0 +1,9 @@
+namespace PartnerIntegration.PartnerInterfaces.Enums
+{
+    public enum TaxModule
+    {
+        INDIVIDUAL,
+        PARTNERSHIP,
+        CORPORATION
+    }
+}

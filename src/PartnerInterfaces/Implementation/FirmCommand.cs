@@ -1,0 +1,8 @@
+using PartnerIntegration.PartnerInterfaces.Interfaces;
+
+namespace PartnerIntegration.PartnerInterfaces.Implementation
+{
+    public class FirmCommand : IFirmCommand
+    {
+    }
+}

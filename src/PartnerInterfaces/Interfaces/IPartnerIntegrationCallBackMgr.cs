@@ -1,0 +1,7 @@
+namespace PartnerIntegration.PartnerInterfaces.Interfaces
+{
+    public interface IPartnerIntegrationCallBackMgr
+    {
+        void SetProductCallBackInterface(IProductCallBack productCallBack);
+    }
+}

@@ -1,0 +1,9 @@
+using PartnerIntegration.PartnerInterfaces.Enums;
+
+namespace PartnerIntegration.PartnerInterfaces.Interfaces
+{
+    public interface IPartnerIntegrationConfig
+    {
+        PartnerEntitlement PartnerEntitlement { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace PartnerIntegration.PartnerInterfaces.Interfaces
+{
+    public interface IProductCallBack
+    {
+    }
+}

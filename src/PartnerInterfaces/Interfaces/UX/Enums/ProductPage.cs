@@ -1,0 +1,8 @@
+namespace PartnerIntegration.PartnerInterfaces.Interfaces.UX.Enums
+{
+    public enum ProductPage
+    {
+        HOME,
+        CLIENT_LIST
+    }
+}

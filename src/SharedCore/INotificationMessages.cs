@@ -1,0 +1,6 @@
+namespace PartnerIntegration.SharedCore
+{
+    public interface INotificationMessages<T>
+    {
+    }
+}

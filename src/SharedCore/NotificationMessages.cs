@@ -1,0 +1,6 @@
+namespace PartnerIntegration.SharedCore
+{
+    public class NotificationMessages<T> : INotificationMessages<T>
+    {
+    }
+}

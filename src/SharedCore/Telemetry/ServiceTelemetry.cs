@@ -1,0 +1,6 @@
+namespace PartnerIntegration.SharedCore.Telemetry
+{
+    public class ServiceTelemetry : IServiceTelemetry
+    {
+    }
+}

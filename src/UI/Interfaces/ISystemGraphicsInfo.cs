@@ -1,0 +1,8 @@
+namespace PartnerIntegration.UI.Interfaces
+{
+    public interface ISystemGraphicsInfo
+    {
+        float DpiX { get; set; }
+        float DpiY { get; set; }
+    }
+}

@@ -17,8 +17,8 @@ namespace PartnerIntegration.Tests
             using (var test = new TestBridge())
             {
                 test.Initialize();
-                test.Execute("INSERT INTO SyncConfig (TaxModule, DataPath, FirstSyncState) VALUES ($p0, $p1, $p2)", "INDIVIDUAL", "/data/a", "IN_PROGRESS");
-                test.Execute("INSERT INTO Client (ClientName, TaxModule, ClientLastUpdatedTimeInService) VALUES ($p0, $p1, $p2)", "Client A", "INDIVIDUAL", "2026-01-02T10:00:00Z");
+                test.Execute(TestBridge.InsertSyncConfig, "INDIVIDUAL", "/data/a", "IN_PROGRESS");
+                test.Execute(TestBridge.InsertClient, "Client A", "INDIVIDUAL", null, "2026-01-02T10:00:00Z");
                 PartnerIntegrationFactory.RegisterWithConstructorInjection<IAppViewModel, AppViewModel>(true, test.Bridge.GetCloudIntegrationConfig(), test.Bridge);
                 var appViewModel = PartnerIntegrationFactory.Resolve<IAppViewModel>();
                 int changes = 0;

@@ -9,9 +9,6 @@ namespace PartnerIntegration.Tests
 {
     public class CoreTests
     {
-        private const string InsertSyncConfig = "INSERT INTO SyncConfig (TaxModule, DataPath, FirstSyncState) VALUES ($p0, $p1, $p2)";
-        private const string InsertClient = "INSERT INTO Client (ClientName, TaxModule, EngagementId, ClientLastUpdatedTimeInService) VALUES ($p0, $p1, $p2, $p3)";
-
         [Fact]
         public void SyncAgent_StartsAfterFirstSyncCompletedAndStopsOnRequest()
         {
@@ -20,7 +17,7 @@ namespace PartnerIntegration.Tests
                 Assert.True(test.Initialize());
                 Assert.Equal(SyncAgentStatus.STOPPED, test.Bridge.GetSyncAgentStatus());
 
-                test.Execute(InsertSyncConfig, "INDIVIDUAL", "/data/a", "COMPLETED");
+                test.Execute(TestBridge.InsertSyncConfig, "INDIVIDUAL", "/data/a", "COMPLETED");
                 Assert.True(test.Initialize());
                 Assert.Equal(SyncAgentStatus.RUNNING, test.Bridge.GetSyncAgentStatus());
 
@@ -63,8 +60,8 @@ namespace PartnerIntegration.Tests
             using (var test = new TestBridge())
             {
                 test.Initialize();
-                test.Execute(InsertSyncConfig, "INDIVIDUAL", "/data/a", "IN_PROGRESS");
-                test.Execute(InsertSyncConfig, "PARTNERSHIP", "/data/b", "IN_PROGRESS");
+                test.Execute(TestBridge.InsertSyncConfig, "INDIVIDUAL", "/data/a", "IN_PROGRESS");
+                test.Execute(TestBridge.InsertSyncConfig, "PARTNERSHIP", "/data/b", "IN_PROGRESS");
                 Assert.False(test.Bridge.HasFirstSyncSetupCompleted());
                 test.Execute("UPDATE SyncConfig SET FirstSyncState = $p0 WHERE DataPath = $p1", "COMPLETED", "/data/b");
 
@@ -86,11 +83,11 @@ namespace PartnerIntegration.Tests
             using (var test = new TestBridge())
             {
                 test.Initialize();
-                test.Execute(InsertSyncConfig, "INDIVIDUAL", "/data/a", "IN_PROGRESS");
-                test.Execute(InsertClient, "Older", "INDIVIDUAL", null, "2026-01-02T10:00:00Z");
-                test.Execute(InsertClient, "Newer", "INDIVIDUAL", null, "2026-03-04T10:00:00Z");
-                test.Execute(InsertClient, "Engaged", "INDIVIDUAL", "E-1", "2026-05-06T10:00:00Z");
-                test.Execute(InsertClient, "Partner", "PARTNERSHIP", null, "2026-05-06T10:00:00Z");
+                test.Execute(TestBridge.InsertSyncConfig, "INDIVIDUAL", "/data/a", "IN_PROGRESS");
+                test.Execute(TestBridge.InsertClient, "Older", "INDIVIDUAL", null, "2026-01-02T10:00:00Z");
+                test.Execute(TestBridge.InsertClient, "Newer", "INDIVIDUAL", null, "2026-03-04T10:00:00Z");
+                test.Execute(TestBridge.InsertClient, "Engaged", "INDIVIDUAL", "E-1", "2026-05-06T10:00:00Z");
+                test.Execute(TestBridge.InsertClient, "Partner", "PARTNERSHIP", null, "2026-05-06T10:00:00Z");
 
                 var clients = test.Bridge.GetClientsWithNoEngagement(TaxModule.INDIVIDUAL, "/data/a").Cast<ISyncDBClient>();
 

@@ -17,6 +17,9 @@ namespace PartnerIntegration.Tests
     /// </summary>
     internal sealed class TestBridge : IDisposable
     {
+        public const string InsertSyncConfig = "INSERT INTO SyncConfig (TaxModule, DataPath, FirstSyncState) VALUES ($p0, $p1, $p2)";
+        public const string InsertClient = "INSERT INTO Client (ClientName, TaxModule, EngagementId, ClientLastUpdatedTimeInService) VALUES ($p0, $p1, $p2, $p3)";
+
         public readonly string Folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
         public readonly PartnerIntegrationBridge Bridge = new PartnerIntegrationBridge();
 

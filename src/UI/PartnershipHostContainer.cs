@@ -28,7 +28,7 @@ namespace PartnerIntegration.Bridge.UI
     {
         /// <summary>
         /// Static, so once any instance has set up the view model, later instances take the reuse
-        /// path and never run SetupAppView on their own ElementHost.
+        /// path and only run SetupAppView when their own ElementHost has no view yet.
         /// </summary>
         private static bool _isInitialized;
         private static Logger _logger = LogManager.GetCurrentClassLogger();
@@ -64,6 +64,10 @@ namespace PartnerIntegration.Bridge.UI
                 {
                     _logger.Debug("Reuse already initialized AppView");
                     PartnerIntegrationFactory.Resolve<IAppViewModel>().UpdatePageView();
+                    if (elementHostWPF.Child == null)
+                    {
+                        SetupAppView();
+                    }
                     // Re-adds the host in case DetachWPFControls removed it earlier.
                     Controls.Add(elementHostWPF);
                     _logger.Info("Integration View displayed"); 

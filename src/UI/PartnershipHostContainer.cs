@@ -89,8 +89,7 @@ namespace PartnerIntegration.Bridge.UI
 
         private void SetupAppView()
         {
-            AppView appView = PartnerIntegrationFactory.Resolve<AppView>();
-            elementHostWPF.Child = appView;
+            elementHostWPF.Child = PartnerIntegrationFactory.Resolve<AppView>();
         }
 
         public void ChangeLandingPageView(ProductPage page)
